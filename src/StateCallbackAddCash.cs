@@ -1,0 +1,7 @@
+/*
+ * Adds nothing to StateMachineBehaviourCallback; all of its behaviour is inherited.
+ */
+using UnityEngine;
+public class StateCallbackAddCash : StateMachineBehaviourCallback
+{
+}

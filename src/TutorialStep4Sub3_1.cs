@@ -1,0 +1,43 @@
+/*
+ * Points the tutorial overlay at the parcel panel's open button. The press shakes the parcel and
+ * completes the substep. If no ParcelOpenPanel is open, it logs an error and calls
+ * mainStep.TutorialComplited instead of showing anything.
+ */
+using System;
+using UnityEngine;
+
+public class TutorialStep4Sub3_1 : BaseTutorialSubStep
+{
+  private ParcelOpenPanel panel;
+
+  public override void PrepareRequirements()
+  {
+    this.panel = ScreenController.Instance.GetExistPanel<ParcelOpenPanel>();
+    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    {
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No ParcelOpenPanel panel");
+      this.mainStep.TutorialComplited();
+    }
+    else
+    {
+      // Hides the back button so the player cannot leave the parcel screen partway through;
+      // TutorialStep4Sub5 turns it back on.
+      this.panel.backButtonGO.SetActive(false);
+      base.PrepareRequirements();
+    }
+  }
+
+  public override void ProcessSubStep()
+  {
+    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
+    GameObject gameObject = ((Component) this.panel.openParcelButton).gameObject;
+    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+      this.panel.ShakeParcel();
+      this.CompliteSubStep();
+    });
+    ArrowPosition arrowPosition = ArrowPosition.Top;
+    TutorialState tutorialState = TutorialState.StateA;
+    string tutorialStep431Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP4_SUB3_1_TEXT);
+    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep431Text);
+  }
+}

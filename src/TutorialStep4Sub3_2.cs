@@ -1,0 +1,41 @@
+/*
+ * Points the overlay at the parcel open button again. The press shakes the parcel, switches it to
+ * the ContainerAdded state and completes the substep. A missing ParcelOpenPanel is logged and ends
+ * the main step. Unlike TutorialStep4Sub3_1, it leaves the back button as it is.
+ */
+using System;
+using UnityEngine;
+
+public class TutorialStep4Sub3_2 : BaseTutorialSubStep
+{
+  private ParcelOpenPanel panel;
+
+  public override void PrepareRequirements()
+  {
+    this.panel = ScreenController.Instance.GetExistPanel<ParcelOpenPanel>();
+    // The cast to UnityEngine.Object makes this check use Unity's equality, which also treats a
+    // destroyed panel as missing.
+    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    {
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No ParcelOpenPanel panel");
+      this.mainStep.TutorialComplited();
+    }
+    else
+      base.PrepareRequirements();
+  }
+
+  public override void ProcessSubStep()
+  {
+    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
+    GameObject gameObject = ((Component) this.panel.openParcelButton).gameObject;
+    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+      this.panel.ShakeParcel();
+      this.panel.SetParcelState(ParcelOpenState.ContainerAdded);
+      this.CompliteSubStep();
+    });
+    ArrowPosition arrowPosition = ArrowPosition.Top;
+    TutorialState tutorialState = TutorialState.StateA;
+    string tutorialStep432Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP4_SUB3_2_TEXT);
+    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep432Text);
+  }
+}

@@ -1,0 +1,57 @@
+/*
+ * The third parcel press shakes the parcel and moves both the parcel and its foreground to
+ * ParcelItemsAdded. It then shows the tutorial rewards and saves player data. Completion does not
+ * happen on the press; it is chained through OnRewardShowed to the closing of an
+ * ActorDublicatePanel. A missing ParcelOpenPanel is logged and ends the main step.
+ */
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TutorialStep4Sub3_3 : BaseTutorialSubStep
+{
+  private ParcelOpenPanel panel;
+
+  public override void PrepareRequirements()
+  {
+    this.panel = ScreenController.Instance.GetExistPanel<ParcelOpenPanel>();
+    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    {
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No ParcelOpenPanel panel");
+      this.mainStep.TutorialComplited();
+    }
+    else
+      base.PrepareRequirements();
+  }
+
+  public override void ProcessSubStep()
+  {
+    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
+    GameObject gameObject = ((Component) this.panel.openParcelButton).gameObject;
+    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+      this.panel.ShakeParcel();
+      this.panel.SetParcelState(ParcelOpenState.ParcelItemsAdded);
+      this.panel.SetParcelForegroundState(ParcelOpenState.ParcelItemsAdded);
+      // OnRewardShowed is passed as the callback to ShowTutorialRewards, so CompliteSubStep is
+      // wired from there rather than called in this lambda.
+      this.panel.ShowTutorialRewards(new Callbacks.EmptyCallback(this.OnRewardShowed));
+      PlayerData.Instance.SaveAll();
+    });
+    ArrowPosition arrowPosition = ArrowPosition.Top;
+    TutorialState tutorialState = TutorialState.StateA;
+    string tutorialStep433Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP4_SUB3_3_TEXT);
+    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep433Text);
+  }
+
+  /// <summary>
+  /// Expects an ActorDublicatePanel to be open. It makes that panel's OK button non-interactable
+  /// and registers CompliteSubStep as a close action, so the substep finishes only when that panel
+  /// closes.
+  /// </summary>
+  private void OnRewardShowed()
+  {
+    ActorDublicatePanel existPanel = ScreenController.Instance.GetExistPanel<ActorDublicatePanel>();
+    ((Selectable) existPanel.OkButton).interactable = false;
+    existPanel.AddCloseActions((Action) new Action(this.CompliteSubStep));
+  }
+}

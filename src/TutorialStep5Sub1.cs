@@ -1,0 +1,43 @@
+/*
+ * Scrolls the city map toward its home area and points the overlay at HomeRect. The press opens
+ * the inventory through the map's OnInventoryButtonClicked and completes the substep. A missing
+ * CityMapPanel is logged and ends the main step.
+ */
+using System;
+using UnityEngine;
+
+public class TutorialStep5Sub1 : BaseTutorialSubStep
+{
+  private CityMapPanel cityMap;
+
+  public override void PrepareRequirements()
+  {
+    this.cityMap = ScreenController.Instance.GetExistPanel<CityMapPanel>();
+    if ((UnityEngine.Object) this.cityMap == (UnityEngine.Object) null)
+    {
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No city map panel");
+      this.mainStep.TutorialComplited();
+    }
+    else
+    {
+      // Runs before base.PrepareRequirements, so the map has already been moved toward HomeRect
+      // when the overlay is set up.
+      this.cityMap.MoveToTarget(this.cityMap.HomeRect);
+      base.PrepareRequirements();
+    }
+  }
+
+  public override void ProcessSubStep()
+  {
+    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
+    GameObject gameObject = ((Component) this.cityMap.HomeRect).gameObject;
+    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+      this.cityMap.OnInventoryButtonClicked();
+      this.CompliteSubStep();
+    });
+    ArrowPosition arrowPosition = ArrowPosition.Top;
+    TutorialState tutorialState = TutorialState.StateA;
+    string tutorialStep51Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP5_SUB1_TEXT);
+    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep51Text);
+  }
+}

@@ -1,0 +1,46 @@
+/*
+ * Points the overlay at the inventory's CorrectActorToSelect; the press calls its OnCharacterClick
+ * and completes. Preparation pages the CharacterInventoryPanel to its last page. When the owning
+ * step is TutorialStep5, it also registers the panel so that step ends as soon as that character
+ * leaves the Locked and Dead states. A missing inventory panel ends the main step.
+ */
+using System;
+using UnityEngine;
+
+public class TutorialStep5Sub2 : BaseTutorialSubStep
+{
+  private CharacterInventoryPanel panel;
+
+  public override void PrepareRequirements()
+  {
+    this.panel = ScreenController.Instance.GetExistPanel<CharacterInventoryPanel>();
+    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    {
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No CharacterInventoryPanel panel");
+      this.mainStep.TutorialComplited();
+    }
+    else
+    {
+      this.panel.MoveToLastPage();
+      // The type check limits the subscription to TutorialStep5; under any other owning step this
+      // branch is skipped.
+      if (this.mainStep is TutorialStep5)
+        ((TutorialStep5) this.mainStep).AssignToCharacterBeenRevived(this.panel);
+      base.PrepareRequirements();
+    }
+  }
+
+  public override void ProcessSubStep()
+  {
+    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
+    GameObject gameObject = ((Component) this.panel.CorrectActorToSelect).gameObject;
+    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+      this.panel.CorrectActorToSelect.OnCharacterClick();
+      this.CompliteSubStep();
+    });
+    ArrowPosition arrowPosition = ArrowPosition.Top;
+    TutorialState tutorialState = TutorialState.StateB;
+    string tutorialStep52Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP5_SUB2_TEXT);
+    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep52Text);
+  }
+}

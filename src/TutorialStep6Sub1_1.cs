@@ -1,0 +1,43 @@
+/*
+ * Scrolls the city map toward HomeRect and points the overlay there, with step 6 text. The press
+ * opens the inventory via OnInventoryButtonClicked and completes the substep. A missing
+ * CityMapPanel is logged and ends the main step.
+ */
+using System;
+using UnityEngine;
+
+public class TutorialStep6Sub1_1 : BaseTutorialSubStep
+{
+  private CityMapPanel cityMap;
+
+  public override void PrepareRequirements()
+  {
+    // Finds an already open CityMapPanel. The Unity-object cast in the check below also treats a
+    // destroyed panel as missing.
+    this.cityMap = ScreenController.Instance.GetExistPanel<CityMapPanel>();
+    if ((UnityEngine.Object) this.cityMap == (UnityEngine.Object) null)
+    {
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No city map panel");
+      this.mainStep.TutorialComplited();
+    }
+    else
+    {
+      this.cityMap.MoveToTarget(this.cityMap.HomeRect);
+      base.PrepareRequirements();
+    }
+  }
+
+  public override void ProcessSubStep()
+  {
+    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
+    GameObject gameObject = ((Component) this.cityMap.HomeRect).gameObject;
+    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+      this.cityMap.OnInventoryButtonClicked();
+      this.CompliteSubStep();
+    });
+    ArrowPosition arrowPosition = ArrowPosition.Top;
+    TutorialState tutorialState = TutorialState.StateA;
+    string tutorialStep611Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB1_1_TEXT);
+    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep611Text);
+  }
+}

@@ -1,0 +1,45 @@
+/*
+ * Pages the CharacterInventoryPanel to its last page and points the overlay at
+ * CorrectActorToSelect. The press calls OnCharacterClick and completes. TutorialStep6Sub2 and
+ * TutorialStep6Sub3 then require a SelectCharacterPanel and return here if it closes.
+ */
+using System;
+using UnityEngine;
+
+public class TutorialStep6Sub1_2 : BaseTutorialSubStep
+{
+  private CharacterInventoryPanel panel;
+
+  public override void PrepareRequirements()
+  {
+    this.panel = ScreenController.Instance.GetExistPanel<CharacterInventoryPanel>();
+    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    {
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No CharacterInventoryPanel panel");
+      this.mainStep.TutorialComplited();
+    }
+    else
+    {
+      this.panel.MoveToLastPage();
+      // The revive subscription runs only when the owning step is a TutorialStep5; under
+      // TutorialStep6 this branch is skipped.
+      if (this.mainStep is TutorialStep5)
+        ((TutorialStep5) this.mainStep).AssignToCharacterBeenRevived(this.panel);
+      base.PrepareRequirements();
+    }
+  }
+
+  public override void ProcessSubStep()
+  {
+    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
+    GameObject gameObject = ((Component) this.panel.CorrectActorToSelect).gameObject;
+    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+      this.panel.CorrectActorToSelect.OnCharacterClick();
+      this.CompliteSubStep();
+    });
+    ArrowPosition arrowPosition = ArrowPosition.Top;
+    TutorialState tutorialState = TutorialState.StateB;
+    string tutorialStep612Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB1_2_TEXT);
+    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep612Text);
+  }
+}
