@@ -1,0 +1,8 @@
+/*
+ * The project's callback types.
+ */
+public class Callbacks
+{
+    public delegate void EmptyCallback();
+    public delegate void StringCallback(string _value);
+}

@@ -1,0 +1,5 @@
+public enum LogMode
+{
+    Normal,
+    Error
+}

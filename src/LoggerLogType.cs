@@ -1,0 +1,11 @@
+public enum LoggerLogType
+{
+    SnakeAI,
+    Loading,
+    Settings,
+    Parsing,
+    ESport,
+    Playfab,
+    GA,
+    Tutorial
+}

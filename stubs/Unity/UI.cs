@@ -1,0 +1,60 @@
+// Stand-in for Unity's UI and TextMesh Pro components (not Unity itself): buttons with their click
+// event, sliders, grid layouts, labels and input fields. No art: nothing is drawn.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.UI
+{
+    public class Selectable : Behaviour
+    {
+        public bool interactable = true;
+    }
+
+    public class Button : Selectable
+    {
+        public class ButtonClickedEvent
+        {
+            private readonly List<Action> listeners = new List<Action>();
+            public void AddListener(Action call) { listeners.Add(call); }
+            public void RemoveAllListeners() { listeners.Clear(); }
+            public void Invoke() { foreach (Action a in listeners.ToArray()) a(); }
+        }
+
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+    }
+
+    public class Slider : Selectable
+    {
+        public float value;
+    }
+
+    public class GridLayoutGroup : Behaviour
+    {
+        public int constraintCount;
+        public Vector2 spacing;
+    }
+
+    public class Image : Behaviour
+    {
+        public Material material;
+    }
+}
+
+namespace UnityEngine
+{
+    public class Material : Object { }
+}
+
+namespace TMPro
+{
+    public class TextMeshProUGUI : UnityEngine.Behaviour
+    {
+        public string text = string.Empty;
+        public float fontSize = 36;
+    }
+
+    public class TMP_InputField : UnityEngine.UI.Selectable
+    {
+        public string text = string.Empty;
+    }
+}
