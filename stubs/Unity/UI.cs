@@ -58,3 +58,14 @@ namespace TMPro
         public string text = string.Empty;
     }
 }
+
+namespace UnityEngine
+{
+    /// <summary>No sound is played here.</summary>
+    public class AudioSource : Behaviour
+    {
+        public void PlayOneShot(AudioClip clip) { }
+    }
+
+    public class AudioClip : Object { }
+}

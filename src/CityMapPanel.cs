@@ -1,0 +1,6 @@
+/*
+ * The city map, the game's main screen.
+ */
+public class CityMapPanel : BasePanel
+{
+}

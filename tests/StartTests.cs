@@ -1,0 +1,116 @@
+using PlayFab;
+using PlayFab.ClientModels;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void IntroVideoEndLoadsMainWhichShowsTheCityMap()
+    {
+        Engine.StartGame(10);
+        Assert.NotNull(Object.FindObjectOfType<IntroductionPanel>());
+        Assert.Null(Object.FindObjectOfType<MainController>());
+        Engine.Steps(90);
+        Assert.Null(Object.FindObjectOfType<IntroductionPanel>());
+        Assert.IsType<CityMapPanel>(ScreenController.Instance.GetTop());
+        Assert.True(AccountManager.UserLogedIn);
+        Assert.Equal("Player", PlayerData.Instance.DataModel.Name);
+    }
+
+    [Fact]
+    public void HeldKeyLoadsMainOnceAndNoVideoLoadsAtOnce()
+    {
+        Engine.Clear();
+        int loads = 0;
+        SceneManager.RegisterScene("Main", () => loads++);
+        Object.Instantiate(Resources.Load<IntroductionPanel>("Panels/IntroductionPanel"));
+        Input.anyKey = true;
+        Engine.Steps(10);
+        Input.anyKey = false;
+        Assert.Equal(1, loads);
+
+        var noVideo = Object.Instantiate(Resources.Load<IntroductionPanel>("Panels/IntroductionPanel"));
+        Engine.WithFields(noVideo, ("videoPlayer", null));
+        Engine.Steps(2);
+        Assert.Equal(2, loads);
+    }
+
+    [Fact]
+    public void PopupsHandOnTrimmedTextAndClose()
+    {
+        Engine.StartGame();
+        bool confirmed = false;
+        ConfirmPopupPanel confirm = MainController.ShowConfirmPopup("title", "text", () => confirmed = true);
+        Assert.False(Engine.Field<GameObject>(confirm, "buttonCancel").activeSelf);
+        confirm.OnOk();
+        Assert.True(confirmed);
+        Assert.IsType<CityMapPanel>(ScreenController.Instance.GetTop());
+
+        string given = null;
+        InputPopupPanel input = ScreenController.Instance.Show<InputPopupPanel>(false).Init("name", "text", "hint", text => given = text, "OK");
+        Assert.True(Engine.Field<GameObject>(input, "buttonClose").activeSelf);
+        Assert.False(Engine.Field<GameObject>(input, "buttonCancel").activeSelf);
+        Engine.Field<TMP_InputField>(input, "inputFiled").text = "  Ann  ";
+        input.OnEnterDown();
+        Assert.Equal("Ann", given);
+        Assert.Null(ScreenController.Instance.GetExistPanel<InputPopupPanel>());
+
+        bool cancelled = false;
+        input = ScreenController.Instance.Show<InputPopupPanel>(false).Init("name", "text", "hint", text => given = text, "OK", () => cancelled = true, "No");
+        Assert.False(Engine.Field<GameObject>(input, "buttonClose").activeSelf);
+        Assert.True(Engine.Field<GameObject>(input, "buttonCancel").activeSelf);
+        input.OnOk();
+        Assert.Equal("", given);
+        Assert.False(cancelled);
+    }
+
+    [Fact]
+    public void HudReloadReportsEachSectionAndFailures()
+    {
+        Engine.StartGame();
+        HUDPanel hud = ScreenController.Instance.Show<HUDPanel>(false);
+        Assert.Equal("Coins:500", Engine.Field<TextMeshProUGUI>(hud, "coinsCountText").text);
+        Assert.Equal(PlayerData.Instance.DataModel.AccessToken, Engine.Field<TextMeshProUGUI>(hud, "accountToken").text);
+        TextMeshProUGUI info = Engine.Field<TextMeshProUGUI>(hud, "infoLabel");
+        hud.OnReloadDataButton();
+        Assert.Equal("parsing:\nDONE!\n", info.text);
+
+        string settings = PlayFabSettings.TitleDataPath;
+        PlayFabSettings.TitleDataPath = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(PlayFabSettings.TitleDataPath, "{\"squads\": \"bad\", \"abilities\": []}");
+        try
+        {
+            hud.OnReloadDataButton();
+        }
+        finally
+        {
+            PlayFabSettings.TitleDataPath = settings;
+        }
+        Assert.StartsWith("parsing:\nfailed to parse squads\n", info.text);
+        Assert.EndsWith("DONE!\n", info.text);
+        Assert.Empty(SettingsProvider.Instance.Abilities);
+
+        PlayFabSettings.Offline = true;
+        hud.OnReloadDataButton();
+        Assert.StartsWith("failed to get setitngs", info.text);
+
+        Engine.StartGame(offline: true);
+        Assert.False(AccountManager.UserLogedIn);
+        hud = ScreenController.Instance.Show<HUDPanel>(false);
+        hud.OnReloadDataButton();
+        Assert.Equal("login failed", Engine.Field<TextMeshProUGUI>(hud, "infoLabel").text);
+        PlayFabSettings.Offline = false;
+    }
+
+    [Fact]
+    public void FontSliderSetsEveryLabelSize()
+    {
+        var panel = Object.Instantiate(Resources.Load<FontTestPanel>("Panels/FontTestPanel"));
+        Engine.Field<UnityEngine.UI.Slider>(panel, "slider").value = 20;
+        panel.OnChangeSliderValue();
+        Assert.All(Engine.Field<System.Collections.Generic.List<TextMeshProUGUI>>(panel, "fontList"), label => Assert.Equal(20, label.fontSize));
+    }
+}
