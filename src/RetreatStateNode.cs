@@ -17,10 +17,11 @@ public class RetreatStateNode : BaseSnakeStateMode
         Vector2 playerPosition = mainSnake.GetFirst().Value.WantedPosition;
         Vector2 differenceVector = (position - playerPosition);
         Vector2 normalOfDifference = VectorNormalizer.GetNormalize01(differenceVector);
-        // The ±0.2 bands overlap, so an x value of 0 qualifies for both Left and Right, and Left
-        // wins whenever it is clear. A direction is taken only if HasHitCollider finds no obstacle
-        // that way.
-        if (normalOfDifference.x > -0.2f)
+        // Left is tried while x < 0.2 and Right while x > -0.2, so outside the ±0.2 bands each
+        // leads away from the player, as Up and Down do. The bands overlap, so an x value of 0
+        // qualifies for both Left and Right, and Left wins whenever it is clear. A direction is
+        // taken only if HasHitCollider finds no obstacle that way.
+        if (normalOfDifference.x < 0.2f)
         {
             if (!HasHitCollider(first, InputMovementDirection.Left))
             {
@@ -28,7 +29,7 @@ public class RetreatStateNode : BaseSnakeStateMode
                 return true;
             }
         }
-        if (normalOfDifference.x < 0.2f)
+        if (normalOfDifference.x > -0.2f)
         {
             if (!HasHitCollider(first, InputMovementDirection.Right))
             {

@@ -1,0 +1,7 @@
+public enum InputMovementDirection
+{
+    Up,
+    Down,
+    Left,
+    Right
+}
