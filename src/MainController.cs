@@ -19,6 +19,7 @@ public class MainController : MonoBehaviour
         PlayerData.Instance.Load();
         AccountManager.Login();
         ScreenController.Instance.Show<CityMapPanel>(false);
+        TutorialManager.ResumeTutorial();
     }
 
     public static ConfirmPopupPanel ShowConfirmPopup(StringKey _title, StringKey _description)

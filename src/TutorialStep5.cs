@@ -28,6 +28,8 @@ public class TutorialStep5 : BaseTutorialStep
 
   public void AssignToCharacterBeenRevived(CharacterInventoryPanel _panelToUse)
   {
+    // A return to TutorialStep5Sub2 assigns again; the earlier watcher goes first so the step ends once.
+    this.UnassignToCharacterBeenRevived();
     this.panelToUse = _panelToUse;
     this.panelToUse.CorrectActorToSelect.CharacterStateChanged += new Action<ArenaCharacterView.ArenaCharacterViewState>(this.OnChracterBeenRevived);
   }

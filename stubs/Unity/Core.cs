@@ -151,6 +151,8 @@ namespace UnityEngine
         public void SetParent(Transform _parent) { parent = _parent; }
     }
 
+    public class RectTransform : Transform { }
+
     public class Behaviour : Component
     {
         public bool enabled = true;

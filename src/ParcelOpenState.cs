@@ -1,0 +1,8 @@
+/*
+ * The stages a parcel goes through while it is opened.
+ */
+public enum ParcelOpenState
+{
+    ContainerAdded,
+    ParcelItemsAdded
+}

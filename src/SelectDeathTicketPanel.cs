@@ -1,0 +1,13 @@
+/*
+ * Offers to revive a dead character with a death ticket.
+ */
+public class SelectDeathTicketPanel : BasePanel
+{
+    public LabelButton TicketButton;
+    public CharacterModel characterModel;
+
+    public void Init(CharacterModel _character)
+    {
+        characterModel = _character;
+    }
+}

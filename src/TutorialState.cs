@@ -1,0 +1,8 @@
+/*
+ * How the tutorial overlay presents itself.
+ */
+public enum TutorialState
+{
+    StateA,
+    StateB
+}
