@@ -11,8 +11,6 @@ public class CharacterInventoryPanel : BasePanel
     [SerializeField]
     private ArenaCharacterView[] characterViews;
 
-    private int page;
-
     public ArenaCharacterView CorrectActorToSelect
     {
         get { return Array.FindLast(characterViews, view => view.Character != null); }
@@ -31,11 +29,10 @@ public class CharacterInventoryPanel : BasePanel
 
     private void ShowPage(int _page)
     {
-        page = _page;
         List<CharacterModel> characters = PlayerData.Instance.DataModel.Characters.Characters;
         for (int i = 0; i < characterViews.Length; i++)
         {
-            int index = page * characterViews.Length + i;
+            int index = _page * characterViews.Length + i;
             characterViews[i].Init(index < characters.Count ? characters[index] : null);
         }
     }

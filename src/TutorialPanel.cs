@@ -11,19 +11,11 @@ public class TutorialPanel : BasePanel
     private TextMeshProUGUI textField;
 
     private GameObject target;
-    private ArrowPosition arrowPosition;
     private Callbacks.EmptyCallback onClick;
-
-    protected override void Awake()
-    {
-        base.Awake();
-        blockInputClose = true;
-    }
 
     public void Init(GameObject _target, Callbacks.EmptyCallback _onClick, ArrowPosition _arrowPosition, TutorialState _state, bool _targetIsButton, float _fadeTime, string _text)
     {
         target = _target;
-        arrowPosition = _arrowPosition;
         onClick = _onClick;
         textField.text = _text;
     }
