@@ -27,6 +27,8 @@ public class SettingsProvider
     public Dictionary<string, SettingsActorModel> Actors { get; private set; }
     public List<SquadModel> Squads { get; private set; }
     public List<DifficultyModel> Difficulties { get; private set; }
+    public ESportCollectionModel ESportCollection { get; private set; }
+    public SquadsBonusModel SquadsBonus { get; private set; }
 
     public void Load()
     {
@@ -35,6 +37,8 @@ public class SettingsProvider
         ParseActors(sections["actors"].ToString());
         ParseSquads(sections["squads"].ToString());
         ParseDifficulties(sections["difficulties"].ToString());
+        ParseESports(sections["esports"].ToString());
+        ParseSquadsBonus(sections["squadBonuses"].ToString());
     }
 
     public void ParseAbilities(string _json)
@@ -63,6 +67,16 @@ public class SettingsProvider
     public void ParseDifficulties(string _json)
     {
         Difficulties = JsonConvert.DeserializeObject<List<DifficultyModel>>(_json);
+    }
+
+    public void ParseESports(string _json)
+    {
+        ESportCollection = new ESportCollectionModel { Tournaments = JsonConvert.DeserializeObject<List<ESportTournamentModel>>(_json) };
+    }
+
+    public void ParseSquadsBonus(string _json)
+    {
+        SquadsBonus = new SquadsBonusModel { Bonuses = JsonConvert.DeserializeObject<List<SquadBonusMatchModel>>(_json) };
     }
 
     public SettingsActorModel FindActor(string _id)

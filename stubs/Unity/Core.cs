@@ -97,6 +97,11 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
+        public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
+        public T[] GetComponentsInChildren<T>()
+        {
+            return GetComponents<T>().Concat(all.Where(g => g.transform.parent == transform).SelectMany(g => g.GetComponentsInChildren<T>())).ToArray();
+        }
         public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
         public T GetComponentInChildren<T>()
         {
@@ -259,7 +264,8 @@ namespace UnityEngine
     /// <summary>
     /// Resources stand-in: text assets are the files under Resources/ beside the program; a prefab
     /// is its component with every serialized Component or GameObject field filled with a fresh one
-    /// (arrays and lists with four), and the values of Resources/{path}.json applied.
+    /// (arrays and lists with four), and the values of Resources/{path}.json applied (an array of
+    /// objects gives the values of each element in turn).
     /// </summary>
     public static class Resources
     {
@@ -343,6 +349,8 @@ namespace UnityEngine
                 for (Type t = target.GetType(); t != null && f == null; t = t.BaseType) f = t.GetField(pair.Key, FIELDS);
                 if (f == null) throw new MissingFieldException(target.GetType().Name, pair.Key);
                 if (pair.Value is JObject nested) Apply(f.GetValue(target), nested);
+                else if (pair.Value is JArray items && f.GetValue(target) is IList elements && items.All(i => i is JObject))
+                    for (int i = 0; i < items.Count; i++) Apply(elements[i], (JObject)items[i]);
                 else f.SetValue(target, pair.Value.ToObject(f.FieldType));
             }
         }

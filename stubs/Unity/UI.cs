@@ -42,7 +42,17 @@ namespace UnityEngine.UI
 
 namespace UnityEngine
 {
-    public class Material : Object { }
+    public class Shader : Object
+    {
+        /// <summary>No shaders are compiled here: the shader is known by its name only.</summary>
+        public static Shader Find(string name) { return new Shader { name = name }; }
+    }
+
+    public class Material : Object
+    {
+        public Shader shader;
+        public Material(Shader _shader) { shader = _shader; name = _shader.name; }
+    }
 }
 
 namespace TMPro

@@ -1,0 +1,7 @@
+/*
+ * The tabs the shop can open on.
+ */
+public enum ShopTabEnum
+{
+    GoodiesTab
+}
