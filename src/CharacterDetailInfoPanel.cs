@@ -31,10 +31,10 @@ public class CharacterDetailInfoPanel : BasePanel
     {
         if (!InventoryManager.HasCash(_price))
         {
-            MainController.ShowConfirmPopup(LocalizationProvider.GetString(StringKey.NOT_ENOUGH_CASH_TITLE), LocalizationProvider.GetString(StringKey.NOT_ENOUGH_CASH_DESCRIPTION, new Cash { Coins = _price.Coins - PlayerData.Instance.DataModel.Cash.Coins }));
+            MainController.ShowConfirmPopup(LocalizationProvider.GetString(StringKey.NOT_ENOUGH_CASH_TITLE), LocalizationProvider.GetString(StringKey.NOT_ENOUGH_CASH_DESCRIPTION, _price.ExtraCashNeed(PlayerData.Instance.DataModel.Cash)));
             return;
         }
-        PlayerData.Instance.DataModel.Cash.Coins -= _price.Coins;
+        PlayerData.Instance.DataModel.Cash -= _price;
         character.Level++;
         PlayerData.Instance.SaveAll();
     }

@@ -101,9 +101,7 @@ public class ESportsModel
         {
             return null;
         }
-        Cash cash = PlayerData.Instance.DataModel.Cash;
-        cash.Coins -= _price.Coins;
-        cash.Gems -= _price.Gems;
+        PlayerData.Instance.DataModel.Cash -= _price;
         return Complite(record);
     }
 
