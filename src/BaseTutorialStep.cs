@@ -10,6 +10,11 @@ public abstract class BaseTutorialStep
     protected List<BaseTutorialSubStep> SubSteps = new List<BaseTutorialSubStep>();
     private int current = -1;
 
+    public bool IsComplited
+    {
+        get { return current >= SubSteps.Count; }
+    }
+
     public void StartStep()
     {
         foreach (BaseTutorialSubStep subStep in SubSteps)

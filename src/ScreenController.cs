@@ -1,7 +1,8 @@
 /*
  * Opens panels from their prefabs in Resources/Panels and keeps them in the order they were
  * opened. The first panel shown is the main screen, which CloseAll leaves open. A panel shown with
- * _hidePrevious hides the panel below it until it closes.
+ * _hidePrevious hides the panel below it until it closes. The back key goes to the top panel's
+ * CloseByInputButton, except on the main screen, and Enter to its OnEnterDown.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -16,6 +17,18 @@ public class ScreenController : MonoBehaviour
     private void Awake()
     {
         Instance = this;
+    }
+
+    private void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape) && panels.Count > 1)
+        {
+            GetTop().CloseByInputButton();
+        }
+        else if (Input.GetKeyDown(KeyCode.Return) && panels.Count > 0)
+        {
+            GetTop().OnEnterDown();
+        }
     }
 
     public T Show<T>(bool _hidePrevious) where T : BasePanel

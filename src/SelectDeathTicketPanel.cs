@@ -10,4 +10,10 @@ public class SelectDeathTicketPanel : BasePanel
     {
         characterModel = _character;
     }
+
+    public void OnTicketButtonClick()
+    {
+        InventoryManager.RestoreDeathCharacter(characterModel, false);
+        Close();
+    }
 }

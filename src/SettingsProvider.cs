@@ -43,20 +43,22 @@ public class SettingsProvider
 
     public void ParseAbilities(string _json)
     {
-        Abilities = new Dictionary<int, AbilityModel>();
+        Dictionary<int, AbilityModel> abilities = new Dictionary<int, AbilityModel>();
         foreach (AbilityModel ability in JsonConvert.DeserializeObject<List<AbilityModel>>(_json))
         {
-            Abilities[ability.ID] = ability;
+            abilities[ability.ID] = ability;
         }
+        Abilities = abilities;
     }
 
     public void ParseActors(string _json)
     {
-        Actors = new Dictionary<string, SettingsActorModel>();
+        Dictionary<string, SettingsActorModel> actors = new Dictionary<string, SettingsActorModel>();
         foreach (SettingsActorModel actor in JsonConvert.DeserializeObject<List<SettingsActorModel>>(_json))
         {
-            Actors[actor.ID] = actor;
+            actors[actor.ID] = actor;
         }
+        Actors = actors;
     }
 
     public void ParseSquads(string _json)

@@ -56,5 +56,6 @@ public static class TutorialManager
 
     public static void CheckToStartESportStep2Tutorial()
     {
+        // The e-sports tutorial steps are not in this program, so there is nothing to start.
     }
 }

@@ -13,6 +13,12 @@ public class TutorialPanel : BasePanel
     private GameObject target;
     private Callbacks.EmptyCallback onClick;
 
+    protected override void Awake()
+    {
+        base.Awake();
+        blockInputClose = true;
+    }
+
     public void Init(GameObject _target, Callbacks.EmptyCallback _onClick, ArrowPosition _arrowPosition, TutorialState _state, bool _targetIsButton, float _fadeTime, string _text)
     {
         target = _target;

@@ -34,13 +34,15 @@ public class TutorialStep5Sub3 : BaseTutorialSubStep
 
   /// <summary>
   /// Waits two frames so the restart runs after the close that triggered it rather than inside it.
-  /// It then closes any tutorial overlay and calls GoToTutorialStep with TutorialStep5Sub2,
-  /// followed by SkipTutorialStep.
+  /// Unless the step has ended by then, it closes any tutorial overlay and calls GoToTutorialStep
+  /// with TutorialStep5Sub2, followed by SkipTutorialStep.
   /// </summary>
   private IEnumerator RestartTutorInFewFrames()
   {
     yield return (object) null;
     yield return (object) null;
+    if (this.mainStep.IsComplited)
+      yield break;
     TutorialPanel existPanel = ScreenController.Instance.GetExistPanel<TutorialPanel>();
     if ((UnityEngine.Object) existPanel != (UnityEngine.Object) null)
       existPanel.Close();

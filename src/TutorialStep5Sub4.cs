@@ -39,6 +39,8 @@ public class TutorialStep5Sub4 : BaseTutorialSubStep
   {
     yield return (object) null;
     yield return (object) null;
+    if (this.mainStep.IsComplited)
+      yield break;
     TutorialPanel existPanel = ScreenController.Instance.GetExistPanel<TutorialPanel>();
     if ((UnityEngine.Object) existPanel != (UnityEngine.Object) null)
       existPanel.Close();

@@ -136,14 +136,41 @@ public class ESportTests
         Assert.Equal(LocalizationProvider.GetString(StringKey.SQUADIES_DEAD), Popup().Description);
         Popup().OnOk();
 
+        data.Tickets.Tickets[InventoryManager.DEATH_TICKET_TYPE] = 1;
         Card(tab, 0).OnDeathTicketClick();
         Assert.False(data.Characters.Characters[0].IsDead());
+        Assert.Equal(0, data.Tickets.GetTicketsCount(InventoryManager.DEATH_TICKET_TYPE));
         tab.OnStartESportBattleClick();
         Assert.Equal(LocalizationProvider.GetString(StringKey.ESPORT_MIN_TICKETS), Popup().Description);
         Popup().OnOk();
         Assert.IsType<ShopPanel>(ScreenController.Instance.GetTop());
         Assert.Equal(EsportState.SetupEsport, tab.State);
         Assert.Equal(0, Record().endsAt);
+    }
+
+    [Fact]
+    public void ADeadCharacterStaysDeadWithoutADeathTicketAndTheInventoryRevivesWithOne()
+    {
+        PlayerDataModel data = NewPlayer(tickets: 1, reviveAarav: false);
+        CharacterModel aarav = data.Characters.Characters[0];
+        ESportTabElement tab = OpenTabWithSquad("AARAV_BARISTA");
+        Card(tab, 0).OnDeathTicketClick();
+        Assert.True(aarav.IsDead());
+
+        ScreenController.Instance.GetExistPanel<CityMapPanel>().OnInventoryButtonClicked();
+        Engine.Field<ArenaCharacterView[]>(ScreenController.Instance.GetTop(), "characterViews")[0].OnCharacterClick();
+        SelectCharacterPanel selected = ScreenController.Instance.GetExistPanel<SelectCharacterPanel>();
+        selected.OnUseDeathTicketButtonClick();
+        ScreenController.Instance.GetExistPanel<SelectDeathTicketPanel>().OnTicketButtonClick();
+        Assert.True(aarav.IsDead());
+        Assert.Null(ScreenController.Instance.GetExistPanel<SelectDeathTicketPanel>());
+
+        data.Tickets.Tickets[InventoryManager.DEATH_TICKET_TYPE] = 1;
+        selected.OnUseDeathTicketButtonClick();
+        ScreenController.Instance.GetExistPanel<SelectDeathTicketPanel>().OnTicketButtonClick();
+        Assert.False(aarav.IsDead());
+        Assert.Equal(0, data.Tickets.GetTicketsCount(InventoryManager.DEATH_TICKET_TYPE));
+        Assert.Null(ScreenController.Instance.GetExistPanel<SelectDeathTicketPanel>());
     }
 
     [Fact]

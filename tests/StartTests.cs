@@ -67,6 +67,52 @@ public class StartTests
         Assert.False(cancelled);
     }
 
+    static void Press(KeyCode key)
+    {
+        Input.keysDown.Add(key);
+        Engine.Steps(1);
+    }
+
+    [Fact]
+    public void EnterConfirmsTheTopPanelAndTheBackKeyClosesItUnlessItStays()
+    {
+        Engine.StartGame();
+        string given = null;
+        InputPopupPanel input = ScreenController.Instance.Show<InputPopupPanel>(false).Init("name", "text", "hint", text => given = text, "OK");
+        Engine.Field<TMP_InputField>(input, "inputFiled").text = " Ann ";
+        Press(KeyCode.Return);
+        Assert.Equal("Ann", given);
+        Assert.Null(ScreenController.Instance.GetExistPanel<InputPopupPanel>());
+
+        Press(KeyCode.Escape);
+        Assert.IsType<CityMapPanel>(ScreenController.Instance.GetTop());
+        MainController.ShowConfirmPopup("title", "text", () => { });
+        Press(KeyCode.Escape);
+        Assert.IsType<CityMapPanel>(ScreenController.Instance.GetTop());
+        ScreenController.Instance.Show<HUDPanel>(false);
+        Press(KeyCode.Escape);
+        Assert.IsType<HUDPanel>(ScreenController.Instance.GetTop());
+        TutorialManager.StartTutorial(new TutorialStep5());
+        Press(KeyCode.Escape);
+        Assert.IsType<TutorialPanel>(ScreenController.Instance.GetTop());
+    }
+
+    /// <summary>The HUD's reload, with the server's title data read from the given JSON.</summary>
+    static void ReloadWith(HUDPanel hud, string titleData)
+    {
+        string settings = PlayFabSettings.TitleDataPath;
+        PlayFabSettings.TitleDataPath = System.IO.Path.GetTempFileName();
+        System.IO.File.WriteAllText(PlayFabSettings.TitleDataPath, titleData);
+        try
+        {
+            hud.OnReloadDataButton();
+        }
+        finally
+        {
+            PlayFabSettings.TitleDataPath = settings;
+        }
+    }
+
     [Fact]
     public void HudReloadReportsEachSectionAndFailures()
     {
@@ -78,17 +124,7 @@ public class StartTests
         hud.OnReloadDataButton();
         Assert.Equal("parsing:\nDONE!\n", info.text);
 
-        string settings = PlayFabSettings.TitleDataPath;
-        PlayFabSettings.TitleDataPath = System.IO.Path.GetTempFileName();
-        System.IO.File.WriteAllText(PlayFabSettings.TitleDataPath, "{\"squads\": \"bad\", \"abilities\": []}");
-        try
-        {
-            hud.OnReloadDataButton();
-        }
-        finally
-        {
-            PlayFabSettings.TitleDataPath = settings;
-        }
+        ReloadWith(hud, "{\"squads\": \"bad\", \"abilities\": []}");
         Assert.StartsWith("parsing:\nfailed to parse squads\n", info.text);
         Assert.EndsWith("DONE!\n", info.text);
         Assert.Empty(SettingsProvider.Instance.Abilities);
@@ -103,6 +139,17 @@ public class StartTests
         hud.OnReloadDataButton();
         Assert.Equal("login failed", Engine.Field<TextMeshProUGUI>(hud, "infoLabel").text);
         PlayFabSettings.Offline = false;
+    }
+
+    [Fact]
+    public void HudReloadKeepsTheActorsAndAbilitiesOfAFailedSection()
+    {
+        Engine.StartGame();
+        int abilities = SettingsProvider.Instance.Abilities.Count;
+        ReloadWith(ScreenController.Instance.Show<HUDPanel>(false), "{\"abilities\": \"bad\", \"actors\": \"bad\"}");
+        Assert.Equal(abilities, SettingsProvider.Instance.Abilities.Count);
+        Assert.Equal(4, SettingsProvider.Instance.Actors.Count);
+        Assert.NotNull(SettingsProvider.Instance.FindActor("AARAV_BARISTA"));
     }
 
     [Fact]

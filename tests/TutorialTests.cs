@@ -101,15 +101,20 @@ public class TutorialTests
     }
 
     [Fact]
-    public void Step5EndsWhenTheCharacterLivesWhateverRevivedIt()
+    public void Step5EndsOnceWhenTheCharacterLivesWhateverRevivedIt()
     {
         StartGameIn(new TutorialStep5());
         Tap(2);
-        InventoryManager.RestoreDeathCharacter(Aarav, false);
-        Engine.Steps(1);
+        Aarav.Resurrect();
+        Engine.Steps(3);
         Assert.Null(ScreenController.Instance.GetExistPanel<SelectCharacterPanel>());
-        Assert.True(EventSent("tutorial_revive_waited"));
+        Assert.Single(PlayFab.PlayFabClientAPI.Events, e => e.EventName == "tutorial_revive_waited");
         Assert.Equal("TutorialStep6", SavedStep);
+        Assert.Single(ScreenController.Instance.OpenPanels.OfType<TutorialPanel>());
+        Assert.Null(Target);
+        Tap();
+        Assert.Same(ScreenController.Instance.GetExistPanel<CityMapPanel>().HomeRect.gameObject, Target);
+        Assert.False(EventSent("tutorial_revived"));
 
         Engine.StartGame();
         Aarav.Resurrect();

@@ -29,7 +29,7 @@ namespace PlayFab
     public static class PlayFabClientAPI
     {
         private static string sessionTicket;
-        /// <summary>The server's state: statistics by name and the events written, per player.</summary>
+        /// <summary>The server's state: statistics by name and the events written, for the one player logged in.</summary>
         public static readonly Dictionary<string, int> Statistics = new Dictionary<string, int>();
         public static readonly List<WriteClientPlayerEventRequest> Events = new List<WriteClientPlayerEventRequest>();
 

@@ -234,6 +234,7 @@ namespace UnityEngine
                 if (c.waitFor is Coroutine other && !other.done) continue;
                 Advance(c);
             }
+            Input.keysDown.Clear();
         }
 
         private static void Advance(Coroutine c)

@@ -12,7 +12,12 @@ namespace UnityEngine
     {
         public static int touchCount { get; set; }
         public static bool anyKey { get; set; }
+        /// <summary>The keys pressed down in this frame: the host adds them, the frame step clears them.</summary>
+        public static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+        public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
     }
+
+    public enum KeyCode { Return, Escape }
 
     /// <summary>Kept in a JSON file, by default beside the program.</summary>
     public static class PlayerPrefs
