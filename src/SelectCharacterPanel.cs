@@ -1,6 +1,6 @@
 /*
- * One character picked in the inventory: its level, the button to revive it when it is dead and
- * the way to its details.
+ * One character picked in the inventory: its level, the button to revive it while it is dead,
+ * whatever revived it, and the way to its details.
  */
 using UnityEngine;
 
@@ -14,6 +14,11 @@ public class SelectCharacterPanel : BasePanel
     public void Init(CharacterModel _character)
     {
         character = _character;
+        ResurectButtonGo.SetActive(character.IsDead());
+    }
+
+    private void Update()
+    {
         ResurectButtonGo.SetActive(character.IsDead());
     }
 

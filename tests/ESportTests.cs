@@ -162,14 +162,18 @@ public class ESportTests
         SelectCharacterPanel selected = ScreenController.Instance.GetExistPanel<SelectCharacterPanel>();
         selected.OnUseDeathTicketButtonClick();
         ScreenController.Instance.GetExistPanel<SelectDeathTicketPanel>().OnTicketButtonClick();
+        Engine.Steps(1);
         Assert.True(aarav.IsDead());
+        Assert.True(selected.ResurectButtonGo.activeSelf);
         Assert.Null(ScreenController.Instance.GetExistPanel<SelectDeathTicketPanel>());
 
-        data.Tickets.Tickets[InventoryManager.DEATH_TICKET_TYPE] = 1;
+        data.Tickets.Tickets[InventoryManager.DEATH_TICKET_TYPE] = 2;
         selected.OnUseDeathTicketButtonClick();
         ScreenController.Instance.GetExistPanel<SelectDeathTicketPanel>().OnTicketButtonClick();
+        Engine.Steps(1);
         Assert.False(aarav.IsDead());
-        Assert.Equal(0, data.Tickets.GetTicketsCount(InventoryManager.DEATH_TICKET_TYPE));
+        Assert.False(selected.ResurectButtonGo.activeSelf);
+        Assert.Equal(1, data.Tickets.GetTicketsCount(InventoryManager.DEATH_TICKET_TYPE));
         Assert.Null(ScreenController.Instance.GetExistPanel<SelectDeathTicketPanel>());
     }
 
