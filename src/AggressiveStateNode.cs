@@ -17,7 +17,7 @@ public class AggressiveStateNode : BaseSnakeStateMode {
     /// </summary>
     public override bool HalfTileDistancePassedReturnTrueIfCanNotContinue()
     {
-        if(mainSnake == null || mainSnake.GetFirst() == null)
+        if(mainSnake == null)
             return false;
         
         if (base.HalfTileDistancePassedReturnTrueIfCanNotContinue())

@@ -143,6 +143,8 @@ public class ESportTabElement : BaseTabPanel
 				State = timeEnd > TimeUtil.UtcNow ? EsportState.InProcess : EsportState.ReadyToComplite;
 				selectedCharacters = record.GetAcotorsModels ();
 				squadBonusMatchId = record.selectedSquadBonusMatchId;
+				matchedSquadBonus = SettingsProvider.Instance.SquadsBonus.FindAllCompatibleBonusForSquad (selectedCharacters);
+				selectedSuqadBonus = record.squadBonus;
 			} else {
 				// last selected squad
 				selectedCharacters = record.GetAcotorsModels ();
@@ -150,7 +152,7 @@ public class ESportTabElement : BaseTabPanel
 			}
 		}
 		// In InProcess or ReadyToComplite, RefreshLastSelected does nothing. So a restored running
-		// tournament is shown without recomputing or saving the bonus.
+		// tournament is shown with its saved bonus, which is not saved again.
 		SetModels (squadBonusMatchId);
 	}
 
@@ -601,7 +603,7 @@ public class ESportTabElement : BaseTabPanel
 			{ "eSportsTicketsAwarded", SquadCalc.ESportTicketsAwarded (awardModel.tickets) },
 			{ "GemsAwarded", awardModel.gemsAward },
 			{ "ParcelsAwarded", awardModel.parcels.Count },
-		{ "SpeedUp", 0 }
+		{ "SpeedUp", State == EsportState.InProcess ? 1 : 0 }
 		};
 		
         // A failed analytics post also shows the no-internet popup, so one completion can show

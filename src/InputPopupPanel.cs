@@ -37,6 +37,7 @@ public class InputPopupPanel : ConfirmPopupPanel
 	public InputPopupPanel AddOkAction (Callbacks.StringCallback _action, string _title)
 	{
 		onOkAction = _action;
+		base.AddOkAction (null, _title);
 		// Refreshing here updates the cancel or close buttons after the action changes.
 		RefreshPanel ();
 		return this;
@@ -51,7 +52,7 @@ public class InputPopupPanel : ConfirmPopupPanel
 	public override void OnOk ()
 	{
 		// The popup closes before the callback runs, so the callback can open another popup.
-		Close();
+		base.Close();
 		if(onOkClickPlaySound)
 		{
 			SoundsPlayer.Instance.OnButtonClick ();

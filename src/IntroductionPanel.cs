@@ -42,7 +42,7 @@ public class IntroductionPanel : BasePanel
 
     void Update()
     {
-        // The flag lets a touch or key press trigger only one load.
+        // The flag is cleared when a load starts, so a touch or key press can't start another.
         if (skipVideo && (Input.touchCount > 0 || Input.anyKey))
         {
             skipVideo = false;
@@ -52,6 +52,7 @@ public class IntroductionPanel : BasePanel
 
     IEnumerator LoadNextScene()
     {
+        skipVideo = false;
         if (videoPlayer != null)
         {
             // The video is paused so it stops during the async load of Main, which replaces the

@@ -11,6 +11,8 @@ public class RetreatStateNode : BaseSnakeStateMode
     {
         if (base.HalfTileDistancePassedReturnTrueIfCanNotContinue())
             return true;
+        if (mainSnake.GetFirst() == null)
+            return true;
 
         BaseActor first = snake.GetFirst().Value;
         Vector2 position = first.WantedPosition + snake.GetCurrentDirection();

@@ -71,13 +71,31 @@ public class SnakeAITests
     public void SnakeTurnsAsideFromAnObstacleAhead()
     {
         Snake(new Vector2(100, 100));
-        // Spans x 4 to 8 and y -1 to 4: across the head's path and the +25° ray, clear of -65°.
-        var wall = new GameObject("wall") { tag = "Obstacle" }.AddComponent<BoxCollider2D>();
-        wall.transform.position = new Vector3(6, 1.5f, 0);
-        wall.size = new Vector2(4, 5);
+        Wall();
         HalfTiles(1);
         Assert.NotEqual(Vector2.right, head.ForwardDirection);
         HalfTiles(20);
         Assert.True(head.CurrentPosition.x <= 0.5f);
+
+        // The player's snake has lost its head: an aggressive snake still turns aside, and then
+        // retreats without failing.
+        var ai = Snake(new Vector2(5, -5));
+        HalfTiles(1);
+        Assert.IsType<AggressiveStateNode>(Mood(ai));
+        Engine.Field<Snake>(ai, "mainSnake").ActorsInSnake.Clear();
+        Wall();
+        HalfTiles(1);
+        Assert.NotEqual(Vector2.right, head.ForwardDirection);
+        head.Model.CurrentHealth = 4;
+        HalfTiles(2);
+        Assert.IsType<RetreatStateNode>(Mood(ai));
+    }
+
+    // Spans x 4 to 8 and y -1 to 4: across the head's path and the +25° ray, clear of -65°.
+    static void Wall()
+    {
+        var wall = new GameObject("wall") { tag = "Obstacle" }.AddComponent<BoxCollider2D>();
+        wall.transform.position = new Vector3(6, 1.5f, 0);
+        wall.size = new Vector2(4, 5);
     }
 }

@@ -36,6 +36,13 @@ public class StartTests
         Engine.WithFields(noVideo, ("videoPlayer", null));
         Engine.Steps(2);
         Assert.Equal(2, loads);
+
+        // A key held while that load runs starts no second one.
+        noVideo = Engine.WithFields(Object.Instantiate(Resources.Load<IntroductionPanel>("Panels/IntroductionPanel")), ("videoPlayer", null));
+        Input.anyKey = true;
+        Engine.Steps(2);
+        Input.anyKey = false;
+        Assert.Equal(3, loads);
     }
 
     [Fact]
