@@ -38,7 +38,7 @@ public class StartTests
         Assert.Equal(2, loads);
 
         // A key held while that load runs starts no second one.
-        noVideo = Engine.WithFields(Object.Instantiate(Resources.Load<IntroductionPanel>("Panels/IntroductionPanel")), ("videoPlayer", null));
+        Engine.WithFields(Object.Instantiate(Resources.Load<IntroductionPanel>("Panels/IntroductionPanel")), ("videoPlayer", null));
         Input.anyKey = true;
         Engine.Steps(2);
         Input.anyKey = false;
