@@ -13,9 +13,9 @@ public class TutorialStep4Sub3_1 : BaseTutorialSubStep
   public override void PrepareRequirements()
   {
     this.panel = ScreenController.Instance.GetExistPanel<ParcelOpenPanel>();
-    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    if (this.panel == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No ParcelOpenPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No ParcelOpenPanel panel");
       this.mainStep.TutorialComplited();
     }
     else
@@ -30,7 +30,7 @@ public class TutorialStep4Sub3_1 : BaseTutorialSubStep
   public override void ProcessSubStep()
   {
     TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = ((Component) this.panel.openParcelButton).gameObject;
+    GameObject gameObject = this.panel.openParcelButton.gameObject;
     Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
       this.panel.ShakeParcel();
       this.CompliteSubStep();

@@ -13,11 +13,10 @@ public class TutorialStep4Sub3_2 : BaseTutorialSubStep
   public override void PrepareRequirements()
   {
     this.panel = ScreenController.Instance.GetExistPanel<ParcelOpenPanel>();
-    // The cast to UnityEngine.Object makes this check use Unity's equality, which also treats a
-    // destroyed panel as missing.
-    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    // Unity's equality in this check also treats a destroyed panel as missing.
+    if (this.panel == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No ParcelOpenPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No ParcelOpenPanel panel");
       this.mainStep.TutorialComplited();
     }
     else
@@ -27,7 +26,7 @@ public class TutorialStep4Sub3_2 : BaseTutorialSubStep
   public override void ProcessSubStep()
   {
     TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = ((Component) this.panel.openParcelButton).gameObject;
+    GameObject gameObject = this.panel.openParcelButton.gameObject;
     Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
       this.panel.ShakeParcel();
       this.panel.SetParcelState(ParcelOpenState.ContainerAdded);

@@ -6,7 +6,6 @@
  */
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class TutorialStep4Sub3_3 : BaseTutorialSubStep
 {
@@ -15,9 +14,9 @@ public class TutorialStep4Sub3_3 : BaseTutorialSubStep
   public override void PrepareRequirements()
   {
     this.panel = ScreenController.Instance.GetExistPanel<ParcelOpenPanel>();
-    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    if (this.panel == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No ParcelOpenPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No ParcelOpenPanel panel");
       this.mainStep.TutorialComplited();
     }
     else
@@ -27,7 +26,7 @@ public class TutorialStep4Sub3_3 : BaseTutorialSubStep
   public override void ProcessSubStep()
   {
     TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = ((Component) this.panel.openParcelButton).gameObject;
+    GameObject gameObject = this.panel.openParcelButton.gameObject;
     Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
       this.panel.ShakeParcel();
       this.panel.SetParcelState(ParcelOpenState.ParcelItemsAdded);
@@ -51,7 +50,7 @@ public class TutorialStep4Sub3_3 : BaseTutorialSubStep
   private void OnRewardShowed()
   {
     ActorDublicatePanel existPanel = ScreenController.Instance.GetExistPanel<ActorDublicatePanel>();
-    ((Selectable) existPanel.OkButton).interactable = false;
-    existPanel.AddCloseActions((Action) new Action(this.CompliteSubStep));
+    existPanel.OkButton.interactable = false;
+    existPanel.AddCloseActions(new Action(this.CompliteSubStep));
   }
 }

@@ -13,9 +13,9 @@ public class TutorialStep4Sub5 : BaseTutorialSubStep
   public override void PrepareRequirements()
   {
     this.panel = ScreenController.Instance.GetExistPanel<ParcelOpenPanel>();
-    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    if (this.panel == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No ParcelOpenPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No ParcelOpenPanel panel");
       this.mainStep.TutorialComplited();
     }
     else

@@ -12,18 +12,18 @@ public class TutorialStep5 : BaseTutorialStep
 
   public TutorialStep5()
   {
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep5Sub0());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep5Sub1());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep5Sub2());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep5Sub3());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep5Sub4());
+    this.SubSteps.Add(new TutorialStep5Sub0());
+    this.SubSteps.Add(new TutorialStep5Sub1());
+    this.SubSteps.Add(new TutorialStep5Sub2());
+    this.SubSteps.Add(new TutorialStep5Sub3());
+    this.SubSteps.Add(new TutorialStep5Sub4());
   }
 
   public override void TutorialComplited()
   {
     base.TutorialComplited();
     this.UnassignToCharacterBeenRevived();
-    TutorialManager.StartTutorial((BaseTutorialStep) new TutorialStep6());
+    TutorialManager.StartTutorial(new TutorialStep6());
   }
 
   public void AssignToCharacterBeenRevived(CharacterInventoryPanel _panelToUse)
@@ -39,7 +39,7 @@ public class TutorialStep5 : BaseTutorialStep
     // panelToUse stays null if TutorialStep5Sub2 never subscribed, for example when
     // TutorialStep5Sub0 ends the step because the character is alive. In that case there is
     // nothing to remove.
-    if (!((UnityEngine.Object) this.panelToUse != (UnityEngine.Object) null))
+    if (this.panelToUse == null)
       return;
     this.panelToUse.CorrectActorToSelect.CharacterStateChanged -= new Action<ArenaCharacterView.ArenaCharacterViewState>(this.OnChracterBeenRevived);
   }
@@ -52,10 +52,10 @@ public class TutorialStep5 : BaseTutorialStep
     if (newState == ArenaCharacterView.ArenaCharacterViewState.Locked || newState == ArenaCharacterView.ArenaCharacterViewState.Dead)
       return;
     BasePanel top = ScreenController.Instance.GetTop();
-    if (((object) top).GetType() == typeof (TutorialPanel))
+    if (top.GetType() == typeof (TutorialPanel))
       top.Close();
     SelectCharacterPanel existPanel = ScreenController.Instance.GetExistPanel<SelectCharacterPanel>();
-    if ((UnityEngine.Object) existPanel != (UnityEngine.Object) null)
+    if (existPanel != null)
       existPanel.Close();
     TutorialManager.CheckToSendTutorialEvent("tutorial_revive_waited");
     this.TutorialComplited();

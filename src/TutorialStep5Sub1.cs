@@ -13,9 +13,9 @@ public class TutorialStep5Sub1 : BaseTutorialSubStep
   public override void PrepareRequirements()
   {
     this.cityMap = ScreenController.Instance.GetExistPanel<CityMapPanel>();
-    if ((UnityEngine.Object) this.cityMap == (UnityEngine.Object) null)
+    if (this.cityMap == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No city map panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No city map panel");
       this.mainStep.TutorialComplited();
     }
     else
@@ -30,7 +30,7 @@ public class TutorialStep5Sub1 : BaseTutorialSubStep
   public override void ProcessSubStep()
   {
     TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = ((Component) this.cityMap.HomeRect).gameObject;
+    GameObject gameObject = this.cityMap.HomeRect.gameObject;
     Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
       this.cityMap.OnInventoryButtonClicked();
       this.CompliteSubStep();

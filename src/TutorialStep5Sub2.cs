@@ -14,9 +14,9 @@ public class TutorialStep5Sub2 : BaseTutorialSubStep
   public override void PrepareRequirements()
   {
     this.panel = ScreenController.Instance.GetExistPanel<CharacterInventoryPanel>();
-    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    if (this.panel == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No CharacterInventoryPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No CharacterInventoryPanel panel");
       this.mainStep.TutorialComplited();
     }
     else
@@ -33,7 +33,7 @@ public class TutorialStep5Sub2 : BaseTutorialSubStep
   public override void ProcessSubStep()
   {
     TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = ((Component) this.panel.CorrectActorToSelect).gameObject;
+    GameObject gameObject = this.panel.CorrectActorToSelect.gameObject;
     Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
       this.panel.CorrectActorToSelect.OnCharacterClick();
       this.CompliteSubStep();

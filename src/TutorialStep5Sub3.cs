@@ -15,14 +15,14 @@ public class TutorialStep5Sub3 : BaseTutorialSubStep
   public override void PrepareRequirements()
   {
     this.panel = ScreenController.Instance.GetExistPanel<SelectCharacterPanel>();
-    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    if (this.panel == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No SelectCharacterPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No SelectCharacterPanel panel");
       this.mainStep.TutorialComplited();
     }
     else
     {
-      this.panel.AddCloseActions((Action) new Action(this.RestartTutorialStep));
+      this.panel.AddCloseActions(new Action(this.RestartTutorialStep));
       base.PrepareRequirements();
     }
   }
@@ -39,12 +39,12 @@ public class TutorialStep5Sub3 : BaseTutorialSubStep
   /// </summary>
   private IEnumerator RestartTutorInFewFrames()
   {
-    yield return (object) null;
-    yield return (object) null;
+    yield return null;
+    yield return null;
     if (this.mainStep.IsComplited)
       yield break;
     TutorialPanel existPanel = ScreenController.Instance.GetExistPanel<TutorialPanel>();
-    if ((UnityEngine.Object) existPanel != (UnityEngine.Object) null)
+    if (existPanel != null)
       existPanel.Close();
     this.mainStep.GoToTutorialStep(typeof (TutorialStep5Sub2));
     this.mainStep.SkipTutorialStep();

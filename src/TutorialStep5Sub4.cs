@@ -16,16 +16,16 @@ public class TutorialStep5Sub4 : BaseTutorialSubStep
   public override void PrepareRequirements()
   {
     this.panel = ScreenController.Instance.GetExistPanel<SelectDeathTicketPanel>();
-    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    if (this.panel == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No SelectDeathTicketPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No SelectDeathTicketPanel panel");
       this.mainStep.TutorialComplited();
     }
     else
     {
-      ((Behaviour) this.panel.TicketButton).enabled = false;
+      this.panel.TicketButton.enabled = false;
       this.panel.TicketButton.UpdateLabel(LocalizationProvider.GetString(StringKey.TUTORIAL_STEP5_SUB4_BUTTON_TEXT_FREE));
-      this.panel.AddCloseActions((Action) new Action(this.RestartTutorialStep));
+      this.panel.AddCloseActions(new Action(this.RestartTutorialStep));
       base.PrepareRequirements();
     }
   }
@@ -37,12 +37,12 @@ public class TutorialStep5Sub4 : BaseTutorialSubStep
 
   private IEnumerator RestartTutorInFewFrames()
   {
-    yield return (object) null;
-    yield return (object) null;
+    yield return null;
+    yield return null;
     if (this.mainStep.IsComplited)
       yield break;
     TutorialPanel existPanel = ScreenController.Instance.GetExistPanel<TutorialPanel>();
-    if ((UnityEngine.Object) existPanel != (UnityEngine.Object) null)
+    if (existPanel != null)
       existPanel.Close();
     this.mainStep.GoToTutorialStep(typeof (TutorialStep5Sub2));
     this.mainStep.SkipTutorialStep();
@@ -51,7 +51,7 @@ public class TutorialStep5Sub4 : BaseTutorialSubStep
   public override void ProcessSubStep()
   {
     TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = ((Component) this.panel.TicketButton).gameObject;
+    GameObject gameObject = this.panel.TicketButton.gameObject;
     Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
       // Detached before reviving, so a later close of this panel no longer sends the player back
       // to TutorialStep5Sub2.
@@ -79,7 +79,7 @@ public class TutorialStep5Sub4 : BaseTutorialSubStep
   /// </summary>
   private IEnumerator CompliteInTime()
   {
-    yield return (object) new WaitForEndOfFrame();
+    yield return new WaitForEndOfFrame();
     base.CompliteSubStep();
   }
 }

@@ -8,18 +8,18 @@ public class TutorialStep6 : BaseTutorialStep
 {
   public TutorialStep6()
   {
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub0());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub1_1());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub1_2());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub2());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub3());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub4());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub4_1());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub4_2());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub4_3());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub5());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub6());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub7());
-    this.SubSteps.Add((BaseTutorialSubStep) new TutorialStep6Sub8());
+    this.SubSteps.Add(new TutorialStep6Sub0());
+    this.SubSteps.Add(new TutorialStep6Sub1_1());
+    this.SubSteps.Add(new TutorialStep6Sub1_2());
+    this.SubSteps.Add(new TutorialStep6Sub2());
+    this.SubSteps.Add(new TutorialStep6Sub3());
+    this.SubSteps.Add(new TutorialStep6Sub4());
+    this.SubSteps.Add(new TutorialStep6Sub4_1());
+    this.SubSteps.Add(new TutorialStep6Sub4_2());
+    this.SubSteps.Add(new TutorialStep6Sub4_3());
+    this.SubSteps.Add(new TutorialStep6Sub5());
+    this.SubSteps.Add(new TutorialStep6Sub6());
+    this.SubSteps.Add(new TutorialStep6Sub7());
+    this.SubSteps.Add(new TutorialStep6Sub8());
   }
 }

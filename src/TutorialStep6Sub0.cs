@@ -22,7 +22,7 @@ public class TutorialStep6Sub0 : BaseTutorialSubStep
 
   public override void CompliteSubStep()
   {
-    if (((object) ScreenController.Instance.GetTop()).GetType() == typeof (SelectCharacterPanel))
+    if (ScreenController.Instance.GetTop().GetType() == typeof (SelectCharacterPanel))
     {
       this.mainStep.GoToTutorialStep(typeof (TutorialStep6Sub2));
       this.mainStep.SkipTutorialStep();

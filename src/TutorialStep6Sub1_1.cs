@@ -12,12 +12,12 @@ public class TutorialStep6Sub1_1 : BaseTutorialSubStep
 
   public override void PrepareRequirements()
   {
-    // Finds an already open CityMapPanel. The Unity-object cast in the check below also treats a
+    // Finds an already open CityMapPanel. Unity's equality in the check below also treats a
     // destroyed panel as missing.
     this.cityMap = ScreenController.Instance.GetExistPanel<CityMapPanel>();
-    if ((UnityEngine.Object) this.cityMap == (UnityEngine.Object) null)
+    if (this.cityMap == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No city map panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No city map panel");
       this.mainStep.TutorialComplited();
     }
     else
@@ -30,7 +30,7 @@ public class TutorialStep6Sub1_1 : BaseTutorialSubStep
   public override void ProcessSubStep()
   {
     TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = ((Component) this.cityMap.HomeRect).gameObject;
+    GameObject gameObject = this.cityMap.HomeRect.gameObject;
     Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
       this.cityMap.OnInventoryButtonClicked();
       this.CompliteSubStep();

@@ -13,9 +13,9 @@ public class TutorialStep6Sub1_2 : BaseTutorialSubStep
   public override void PrepareRequirements()
   {
     this.panel = ScreenController.Instance.GetExistPanel<CharacterInventoryPanel>();
-    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    if (this.panel == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No CharacterInventoryPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No CharacterInventoryPanel panel");
       this.mainStep.TutorialComplited();
     }
     else
@@ -32,7 +32,7 @@ public class TutorialStep6Sub1_2 : BaseTutorialSubStep
   public override void ProcessSubStep()
   {
     TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = ((Component) this.panel.CorrectActorToSelect).gameObject;
+    GameObject gameObject = this.panel.CorrectActorToSelect.gameObject;
     Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
       this.panel.CorrectActorToSelect.OnCharacterClick();
       this.CompliteSubStep();

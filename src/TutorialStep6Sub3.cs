@@ -15,14 +15,14 @@ public class TutorialStep6Sub3 : BaseTutorialSubStep
   public override void PrepareRequirements()
   {
     this.panel = ScreenController.Instance.GetExistPanel<SelectCharacterPanel>();
-    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    if (this.panel == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No SelectCharacterPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No SelectCharacterPanel panel");
       this.mainStep.TutorialComplited();
     }
     else
     {
-      this.panel.AddCloseActions((Action) new Action(this.RestartTutorialStep));
+      this.panel.AddCloseActions(new Action(this.RestartTutorialStep));
       base.PrepareRequirements();
     }
   }
@@ -34,10 +34,10 @@ public class TutorialStep6Sub3 : BaseTutorialSubStep
 
   private IEnumerator RestartTutorInFewFrames()
   {
-    yield return (object) null;
-    yield return (object) null;
+    yield return null;
+    yield return null;
     TutorialPanel existPanel = ScreenController.Instance.GetExistPanel<TutorialPanel>();
-    if ((UnityEngine.Object) existPanel != (UnityEngine.Object) null)
+    if (existPanel != null)
       existPanel.Close();
     this.mainStep.GoToTutorialStep(typeof (TutorialStep6Sub1_2));
     this.mainStep.SkipTutorialStep();

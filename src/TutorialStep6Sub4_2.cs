@@ -12,9 +12,9 @@ public class TutorialStep6Sub4_2 : BaseTutorialSubStep
   public override void PrepareRequirements()
   {
     this.panel = ScreenController.Instance.GetExistPanel<CharacterDetailInfoPanel>();
-    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    if (this.panel == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No CharacterDetailInfoPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No CharacterDetailInfoPanel panel");
       this.mainStep.TutorialComplited();
     }
     else

@@ -14,9 +14,9 @@ public class TutorialStep6Sub5 : BaseTutorialSubStep
   {
     // Finds the panel by type among open panels, not by its position on top.
     this.panel = ScreenController.Instance.GetExistPanel<CharacterDetailInfoPanel>();
-    if ((UnityEngine.Object) this.panel == (UnityEngine.Object) null)
+    if (this.panel == null)
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No CharacterDetailInfoPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No CharacterDetailInfoPanel panel");
       this.mainStep.TutorialComplited();
     }
     else

@@ -14,9 +14,9 @@ public class TutorialStep6Sub6 : BaseTutorialSubStep
     BasePanel top = ScreenController.Instance.GetTop();
     // This is an exact type comparison, so a subclass of ConfirmPopupPanel on top would also fail
     // the check.
-    if (((object) top).GetType() != typeof (ConfirmPopupPanel))
+    if (top.GetType() != typeof (ConfirmPopupPanel))
     {
-      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, (object) "No ConfirmPopupPanel panel");
+      Logger.Log(LogMode.Error, LoggerLogType.Tutorial, "No ConfirmPopupPanel panel");
       this.mainStep.TutorialComplited();
     }
     else
