@@ -29,15 +29,9 @@ public class TutorialStep4Sub3_1 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = this.panel.openParcelButton.gameObject;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    BaseTutorialSubStep.GetPanel().Init(this.panel.openParcelButton.gameObject, new Callbacks.EmptyCallback(() => {
       this.panel.ShakeParcel();
       this.CompliteSubStep();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Top;
-    TutorialState tutorialState = TutorialState.StateA;
-    string tutorialStep431Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP4_SUB3_1_TEXT);
-    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep431Text);
+    }), ArrowPosition.Top, TutorialState.StateA, true, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP4_SUB3_1_TEXT));
   }
 }

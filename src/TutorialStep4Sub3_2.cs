@@ -25,16 +25,10 @@ public class TutorialStep4Sub3_2 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = this.panel.openParcelButton.gameObject;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    BaseTutorialSubStep.GetPanel().Init(this.panel.openParcelButton.gameObject, new Callbacks.EmptyCallback(() => {
       this.panel.ShakeParcel();
       this.panel.SetParcelState(ParcelOpenState.ContainerAdded);
       this.CompliteSubStep();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Top;
-    TutorialState tutorialState = TutorialState.StateA;
-    string tutorialStep432Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP4_SUB3_2_TEXT);
-    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep432Text);
+    }), ArrowPosition.Top, TutorialState.StateA, true, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP4_SUB3_2_TEXT));
   }
 }

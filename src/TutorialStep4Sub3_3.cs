@@ -25,9 +25,7 @@ public class TutorialStep4Sub3_3 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = this.panel.openParcelButton.gameObject;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    BaseTutorialSubStep.GetPanel().Init(this.panel.openParcelButton.gameObject, new Callbacks.EmptyCallback(() => {
       this.panel.ShakeParcel();
       this.panel.SetParcelState(ParcelOpenState.ParcelItemsAdded);
       this.panel.SetParcelForegroundState(ParcelOpenState.ParcelItemsAdded);
@@ -35,11 +33,7 @@ public class TutorialStep4Sub3_3 : BaseTutorialSubStep
       // wired from there rather than called in this lambda.
       this.panel.ShowTutorialRewards(new Callbacks.EmptyCallback(this.OnRewardShowed));
       PlayerData.Instance.SaveAll();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Top;
-    TutorialState tutorialState = TutorialState.StateA;
-    string tutorialStep433Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP4_SUB3_3_TEXT);
-    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep433Text);
+    }), ArrowPosition.Top, TutorialState.StateA, true, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP4_SUB3_3_TEXT));
   }
 
   /// <summary>

@@ -29,15 +29,9 @@ public class TutorialStep5Sub1 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = this.cityMap.HomeRect.gameObject;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    BaseTutorialSubStep.GetPanel().Init(this.cityMap.HomeRect.gameObject, new Callbacks.EmptyCallback(() => {
       this.cityMap.OnInventoryButtonClicked();
       this.CompliteSubStep();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Top;
-    TutorialState tutorialState = TutorialState.StateA;
-    string tutorialStep51Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP5_SUB1_TEXT);
-    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep51Text);
+    }), ArrowPosition.Top, TutorialState.StateA, true, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP5_SUB1_TEXT));
   }
 }

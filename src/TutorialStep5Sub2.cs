@@ -32,15 +32,9 @@ public class TutorialStep5Sub2 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = this.panel.CorrectActorToSelect.gameObject;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    BaseTutorialSubStep.GetPanel().Init(this.panel.CorrectActorToSelect.gameObject, new Callbacks.EmptyCallback(() => {
       this.panel.CorrectActorToSelect.OnCharacterClick();
       this.CompliteSubStep();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Top;
-    TutorialState tutorialState = TutorialState.StateB;
-    string tutorialStep52Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP5_SUB2_TEXT);
-    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep52Text);
+    }), ArrowPosition.Top, TutorialState.StateB, true, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP5_SUB2_TEXT));
   }
 }

@@ -52,19 +52,13 @@ public class TutorialStep5Sub3 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject resurectButtonGo = this.panel.ResurectButtonGo;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    BaseTutorialSubStep.GetPanel().Init(this.panel.ResurectButtonGo, new Callbacks.EmptyCallback(() => {
       // A new delegate to the same method on the same instance compares equal to the one added in
       // PrepareRequirements, which lets it be removed. After removal, a later close no longer
       // restarts the step.
       this.panel.RemoveCloseAction(new Action(this.RestartTutorialStep));
       this.panel.OnUseDeathTicketButtonClick();
       this.CompliteSubStep();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Top;
-    TutorialState tutorialState = TutorialState.StateB;
-    string tutorialStep53Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP5_SUB3_TEXT);
-    panel.Init(resurectButtonGo, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep53Text);
+    }), ArrowPosition.Top, TutorialState.StateB, true, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP5_SUB3_TEXT));
   }
 }

@@ -50,19 +50,13 @@ public class TutorialStep5Sub4 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = this.panel.TicketButton.gameObject;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    BaseTutorialSubStep.GetPanel().Init(this.panel.TicketButton.gameObject, new Callbacks.EmptyCallback(() => {
       // Detached before reviving, so a later close of this panel no longer sends the player back
       // to TutorialStep5Sub2.
       this.panel.RemoveCloseAction(new Action(this.RestartTutorialStep));
       this.panel.characterModel.Resurrect();
       this.CompliteSubStep();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Top;
-    TutorialState tutorialState = TutorialState.StateB;
-    string tutorialStep54Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP5_SUB4_TEXT);
-    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep54Text);
+    }), ArrowPosition.Top, TutorialState.StateB, true, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP5_SUB4_TEXT));
   }
 
   public override void CompliteSubStep()

@@ -31,15 +31,9 @@ public class TutorialStep6Sub1_2 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject gameObject = this.panel.CorrectActorToSelect.gameObject;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    BaseTutorialSubStep.GetPanel().Init(this.panel.CorrectActorToSelect.gameObject, new Callbacks.EmptyCallback(() => {
       this.panel.CorrectActorToSelect.OnCharacterClick();
       this.CompliteSubStep();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Top;
-    TutorialState tutorialState = TutorialState.StateB;
-    string tutorialStep612Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB1_2_TEXT);
-    panel.Init(gameObject, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep612Text);
+    }), ArrowPosition.Top, TutorialState.StateB, true, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB1_2_TEXT));
   }
 }

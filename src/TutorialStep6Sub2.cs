@@ -49,17 +49,10 @@ public class TutorialStep6Sub2 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject characterLevelView = this.panel.CharacterLevelView;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    // Init receives false here, where the button-driven substeps pass true.
+    BaseTutorialSubStep.GetPanel().Init(this.panel.CharacterLevelView, new Callbacks.EmptyCallback(() => {
       this.panel.RemoveCloseAction(new Action(this.RestartTutorialStep));
       this.CompliteSubStep();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Left;
-    TutorialState tutorialState = TutorialState.StateB;
-    int num = 0;
-    string tutorialStep62Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB2_TEXT);
-    // num is 0, so Init receives false here, where the button-driven substeps pass true.
-    panel.Init(characterLevelView, emptyCallback, arrowPosition, tutorialState, num != 0, 0.2f, tutorialStep62Text);
+    }), ArrowPosition.Left, TutorialState.StateB, false, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB2_TEXT));
   }
 }

@@ -45,21 +45,13 @@ public class TutorialStep6Sub3 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject characterLevelView = this.panel.CharacterLevelView;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    BaseTutorialSubStep.GetPanel().Init(this.panel.CharacterLevelView, new Callbacks.EmptyCallback(() => {
       // Delegates to the same method on the same instance compare equal, so this new delegate
       // removes the one added in PrepareRequirements. Any later close then no longer restarts the
       // step.
       this.panel.RemoveCloseAction(new Action(this.RestartTutorialStep));
       this.panel.OnGetInfoClicked();
       this.CompliteSubStep();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Left;
-    TutorialState tutorialState = TutorialState.StateB;
-    int num = 0;
-    string tutorialStep63Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB3_TEXT);
-    // The fifth Init argument is false here, because num is 0.
-    panel.Init(characterLevelView, emptyCallback, arrowPosition, tutorialState, num != 0, 0.2f, tutorialStep63Text);
+    }), ArrowPosition.Left, TutorialState.StateB, false, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB3_TEXT));
   }
 }

@@ -25,15 +25,9 @@ public class TutorialStep6Sub5 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject upgradeButtonGo = this.panel.UpgradeButtonGO;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    BaseTutorialSubStep.GetPanel().Init(this.panel.UpgradeButtonGO, new Callbacks.EmptyCallback(() => {
       this.panel.OnUpgradeClick();
       this.CompliteSubStep();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Top;
-    TutorialState tutorialState = TutorialState.StateB;
-    string tutorialStep65Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB5_TEXT);
-    panel.Init(upgradeButtonGo, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep65Text);
+    }), ArrowPosition.Top, TutorialState.StateB, true, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB5_TEXT));
   }
 }

@@ -28,15 +28,9 @@ public class TutorialStep6Sub6 : BaseTutorialSubStep
 
   public override void ProcessSubStep()
   {
-    TutorialPanel panel = BaseTutorialSubStep.GetPanel();
-    GameObject buttonOk = this.panel.ButtonOK;
-    Callbacks.EmptyCallback emptyCallback = new Callbacks.EmptyCallback(() => {
+    BaseTutorialSubStep.GetPanel().Init(this.panel.ButtonOK, new Callbacks.EmptyCallback(() => {
       this.panel.OnOk();
       this.CompliteSubStep();
-    });
-    ArrowPosition arrowPosition = ArrowPosition.Top;
-    TutorialState tutorialState = TutorialState.StateB;
-    string tutorialStep66Text = LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB6_TEXT);
-    panel.Init(buttonOk, emptyCallback, arrowPosition, tutorialState, true, 0.2f, tutorialStep66Text);
+    }), ArrowPosition.Top, TutorialState.StateB, true, 0.2f, LocalizationProvider.GetString(StringKey.TUTORIAL_STEP6_SUB6_TEXT));
   }
 }
