@@ -59,7 +59,7 @@ public class IntroductionPanel : BasePanel
             // current scene.
             videoPlayer.Pause();  
         } 
-        yield return SceneLoader.LoadSceneAsync ("Main", LoadSceneMode.Single);
+        yield return SceneManager.LoadSceneAsync ("Main", LoadSceneMode.Single);
         Logger.Log (LogMode.Normal, LoggerLogType.Loading, "main scene loaded");
 
     }
