@@ -37,9 +37,8 @@ public class InputPopupPanel : ConfirmPopupPanel
 	public InputPopupPanel AddOkAction (Callbacks.StringCallback _action, string _title)
 	{
 		onOkAction = _action;
+		// The base call sets the OK label and refreshes the cancel or close buttons.
 		base.AddOkAction (null, _title);
-		// Refreshing here updates the cancel or close buttons after the action changes.
-		RefreshPanel ();
 		return this;
 	}
 

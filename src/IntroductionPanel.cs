@@ -45,7 +45,6 @@ public class IntroductionPanel : BasePanel
         // The flag is cleared when a load starts, so a touch or key press can't start another.
         if (skipVideo && (Input.touchCount > 0 || Input.anyKey))
         {
-            skipVideo = false;
             StartCoroutine(LoadNextScene()); 
         }
     }
